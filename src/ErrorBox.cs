@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace NordaLia
+{
+    public partial class ErrorBox : Form
+    {
+        public ErrorBox()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace NordaLia
+{
+    class clsSecurity
+    {
+        public clsSecurity()
+        {
+
+
+        }
+    }
+}
