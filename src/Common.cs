@@ -309,6 +309,7 @@ namespace NordaLia
                     case PC_CMD.WL_SEND_WL_CONN_STATE:
                         {
                             CONNECTED_STATE cs = (CONNECTED_STATE)pak.data[0];
+                            Program.this_form.lblConnState.Text = cs.ToString();
                             break;
                         }
 

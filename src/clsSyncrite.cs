@@ -32,6 +32,7 @@ namespace NordaLia
 
         public void EraseFlash()
         {
+            Common.SendPacket(new clsPacket(PC_CMD.PC_ERASE_FLASH));
         }
 
         public void GetConnStatus()
