@@ -432,7 +432,7 @@ namespace NordaLia
             // 
             this.lblStartTime.Location = new System.Drawing.Point(110, 198);
             this.lblStartTime.Name = "lblStartTime";
-            this.lblStartTime.Size = new System.Drawing.Size(100, 13);
+            this.lblStartTime.Size = new System.Drawing.Size(100, 16);
             this.lblStartTime.Text = "-";
             // 
             // label11
@@ -446,7 +446,7 @@ namespace NordaLia
             // 
             this.lblLongTime.Location = new System.Drawing.Point(305, 198);
             this.lblLongTime.Name = "lblLongTime";
-            this.lblLongTime.Size = new System.Drawing.Size(170, 13);
+            this.lblLongTime.Size = new System.Drawing.Size(170, 16);
             this.lblLongTime.Text = "-";
             // 
             // label12
@@ -460,7 +460,7 @@ namespace NordaLia
             // 
             this.lblTotalHours.Location = new System.Drawing.Point(110, 230);
             this.lblTotalHours.Name = "lblTotalHours";
-            this.lblTotalHours.Size = new System.Drawing.Size(95, 13);
+            this.lblTotalHours.Size = new System.Drawing.Size(95, 16);
             this.lblTotalHours.Text = "-";
             // 
             // label13
@@ -474,7 +474,7 @@ namespace NordaLia
             // 
             this.lblCurrentHours.Location = new System.Drawing.Point(110, 252);
             this.lblCurrentHours.Name = "lblCurrentHours";
-            this.lblCurrentHours.Size = new System.Drawing.Size(95, 13);
+            this.lblCurrentHours.Size = new System.Drawing.Size(95, 16);
             this.lblCurrentHours.Text = "-";
             // 
             // label14
@@ -488,7 +488,7 @@ namespace NordaLia
             // 
             this.lblTotalStarts.Location = new System.Drawing.Point(110, 274);
             this.lblTotalStarts.Name = "lblTotalStarts";
-            this.lblTotalStarts.Size = new System.Drawing.Size(95, 13);
+            this.lblTotalStarts.Size = new System.Drawing.Size(95, 16);
             this.lblTotalStarts.Text = "-";
             // 
             // label15
@@ -502,7 +502,7 @@ namespace NordaLia
             // 
             this.lblSyncTrigs.Location = new System.Drawing.Point(110, 296);
             this.lblSyncTrigs.Name = "lblSyncTrigs";
-            this.lblSyncTrigs.Size = new System.Drawing.Size(95, 13);
+            this.lblSyncTrigs.Size = new System.Drawing.Size(95, 16);
             this.lblSyncTrigs.Text = "-";
             // 
             // label16
@@ -516,7 +516,7 @@ namespace NordaLia
             // 
             this.lblRelayTrigs.Location = new System.Drawing.Point(110, 318);
             this.lblRelayTrigs.Name = "lblRelayTrigs";
-            this.lblRelayTrigs.Size = new System.Drawing.Size(95, 13);
+            this.lblRelayTrigs.Size = new System.Drawing.Size(95, 16);
             this.lblRelayTrigs.Text = "-";
             // 
             // label17
@@ -530,7 +530,7 @@ namespace NordaLia
             // 
             this.lblLastStart.Location = new System.Drawing.Point(110, 340);
             this.lblLastStart.Name = "lblLastStart";
-            this.lblLastStart.Size = new System.Drawing.Size(95, 13);
+            this.lblLastStart.Size = new System.Drawing.Size(95, 16);
             this.lblLastStart.Text = "-";
             // 
             // label18
@@ -544,7 +544,7 @@ namespace NordaLia
             // 
             this.lblLastLong.Location = new System.Drawing.Point(110, 362);
             this.lblLastLong.Name = "lblLastLong";
-            this.lblLastLong.Size = new System.Drawing.Size(95, 13);
+            this.lblLastLong.Size = new System.Drawing.Size(95, 16);
             this.lblLastLong.Text = "-";
             // 
             // label19
@@ -558,7 +558,7 @@ namespace NordaLia
             // 
             this.lblCurrentSensor.Location = new System.Drawing.Point(305, 230);
             this.lblCurrentSensor.Name = "lblCurrentSensor";
-            this.lblCurrentSensor.Size = new System.Drawing.Size(170, 13);
+            this.lblCurrentSensor.Size = new System.Drawing.Size(170, 16);
             this.lblCurrentSensor.Text = "-";
             // 
             // label20
@@ -572,7 +572,7 @@ namespace NordaLia
             // 
             this.lblPolarity.Location = new System.Drawing.Point(305, 252);
             this.lblPolarity.Name = "lblPolarity";
-            this.lblPolarity.Size = new System.Drawing.Size(170, 13);
+            this.lblPolarity.Size = new System.Drawing.Size(170, 16);
             this.lblPolarity.Text = "-";
             // 
             // label21
@@ -586,7 +586,7 @@ namespace NordaLia
             // 
             this.lblMainFWVer.Location = new System.Drawing.Point(305, 274);
             this.lblMainFWVer.Name = "lblMainFWVer";
-            this.lblMainFWVer.Size = new System.Drawing.Size(170, 13);
+            this.lblMainFWVer.Size = new System.Drawing.Size(170, 16);
             this.lblMainFWVer.Text = "-";
             // 
             // label22
@@ -600,7 +600,7 @@ namespace NordaLia
             // 
             this.lblWirelessFWVer.Location = new System.Drawing.Point(305, 296);
             this.lblWirelessFWVer.Name = "lblWirelessFWVer";
-            this.lblWirelessFWVer.Size = new System.Drawing.Size(170, 13);
+            this.lblWirelessFWVer.Size = new System.Drawing.Size(170, 16);
             this.lblWirelessFWVer.Text = "-";
             // 
             // label23
@@ -614,7 +614,7 @@ namespace NordaLia
             // 
             this.lblLockStatus.Location = new System.Drawing.Point(305, 318);
             this.lblLockStatus.Name = "lblLockStatus";
-            this.lblLockStatus.Size = new System.Drawing.Size(170, 13);
+            this.lblLockStatus.Size = new System.Drawing.Size(170, 16);
             this.lblLockStatus.Text = "-";
             // 
             // grpWireless
@@ -694,7 +694,7 @@ namespace NordaLia
             // 
             this.lblSyncriteAddress.Location = new System.Drawing.Point(125, 78);
             this.lblSyncriteAddress.Name = "lblSyncriteAddress";
-            this.lblSyncriteAddress.Size = new System.Drawing.Size(200, 13);
+            this.lblSyncriteAddress.Size = new System.Drawing.Size(200, 16);
             this.lblSyncriteAddress.Text = "-";
             // 
             // label25
@@ -708,7 +708,7 @@ namespace NordaLia
             // 
             this.lblRemoteAddress.Location = new System.Drawing.Point(125, 100);
             this.lblRemoteAddress.Name = "lblRemoteAddress";
-            this.lblRemoteAddress.Size = new System.Drawing.Size(200, 13);
+            this.lblRemoteAddress.Size = new System.Drawing.Size(200, 16);
             this.lblRemoteAddress.Text = "-";
             // 
             // label26
@@ -722,7 +722,7 @@ namespace NordaLia
             // 
             this.lblCurrMaxRate.Location = new System.Drawing.Point(125, 122);
             this.lblCurrMaxRate.Name = "lblCurrMaxRate";
-            this.lblCurrMaxRate.Size = new System.Drawing.Size(200, 13);
+            this.lblCurrMaxRate.Size = new System.Drawing.Size(200, 16);
             this.lblCurrMaxRate.Text = "-";
             // 
             // label27
@@ -736,7 +736,7 @@ namespace NordaLia
             // 
             this.lblModuleFWVer.Location = new System.Drawing.Point(125, 144);
             this.lblModuleFWVer.Name = "lblModuleFWVer";
-            this.lblModuleFWVer.Size = new System.Drawing.Size(200, 13);
+            this.lblModuleFWVer.Size = new System.Drawing.Size(200, 16);
             this.lblModuleFWVer.Text = "-";
             // 
             // label28
@@ -750,7 +750,7 @@ namespace NordaLia
             // 
             this.lblConnState.Location = new System.Drawing.Point(125, 166);
             this.lblConnState.Name = "lblConnState";
-            this.lblConnState.Size = new System.Drawing.Size(200, 13);
+            this.lblConnState.Size = new System.Drawing.Size(200, 16);
             this.lblConnState.Text = "-";
             // 
             // label29
@@ -764,7 +764,7 @@ namespace NordaLia
             // 
             this.lblTestString.Location = new System.Drawing.Point(125, 188);
             this.lblTestString.Name = "lblTestString";
-            this.lblTestString.Size = new System.Drawing.Size(200, 13);
+            this.lblTestString.Size = new System.Drawing.Size(200, 16);
             this.lblTestString.Text = "-";
             // 
             // btnStartStreaming
@@ -798,7 +798,7 @@ namespace NordaLia
             // 
             this.lblCurrMaxRate_2.Location = new System.Drawing.Point(345, 218);
             this.lblCurrMaxRate_2.Name = "lblCurrMaxRate_2";
-            this.lblCurrMaxRate_2.Size = new System.Drawing.Size(125, 13);
+            this.lblCurrMaxRate_2.Size = new System.Drawing.Size(125, 16);
             this.lblCurrMaxRate_2.Text = "-";
             // 
             // lstStream
