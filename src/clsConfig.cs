@@ -94,8 +94,8 @@ namespace NordaLia
         public byte[] GetU8Data()
         {
             byte[] cfg = new byte[(int)CFG_PKT_BYTES.CFG_PKT_BYTES_LAST];
-            cfg[(int)CFG_PKT_BYTES.CFG_SYNC_SPEED_MSB] = Common.GET_MSB_16((ushort)sync_speed);
-            cfg[(int)CFG_PKT_BYTES.CFG_SYNC_SPEED_LSB] = Common.GET_LSB_16((ushort)sync_speed);
+            cfg[(int)CFG_PKT_BYTES.CFG_SYNC_SPEED_MSB] = Common.GET_MSB_16((ushort)((int)sync_speed | ((int)slip_time << 5)));
+            cfg[(int)CFG_PKT_BYTES.CFG_SYNC_SPEED_LSB] = Common.GET_LSB_16((ushort)((int)sync_speed | ((int)slip_time << 5)));
 
             cfg[(int)CFG_PKT_BYTES.CFG_START_FIRST_PAGE_MSB] = Common.GET_MSB_16((ushort)Common.syncrite.flash.starts_first_page);
             cfg[(int)CFG_PKT_BYTES.CFG_START_FIRST_PAGE_LSB] = Common.GET_LSB_16((ushort)Common.syncrite.flash.starts_first_page);

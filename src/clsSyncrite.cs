@@ -187,7 +187,7 @@ namespace NordaLia
                 }
                 clsConfig config = new clsConfig();
                 config.SetConfig(
-                    (UInt16)sync_speed, 
+                    (UInt16)((int)sync_speed | ((int)this.config.ReturnSlipTime() << 5)), 
                     first_page, 
                     last_starts_page, 
                     first_long_page, 

@@ -30,7 +30,7 @@ namespace NordaLia.Stub
         static void Main(string[] args)
         {
             password = args[1];
-            ushort[] start_config = { 0x0A, 0, 7, 8, 11, 2, 1000, (ushort)enumSamplingRate.RATE_6000_sps,
+            ushort[] start_config = { 0x0A | ((int)enumSlipZeroTime.SPECIAL_3_SEC << 5), 0, 7, 8, 11, 2, 1000, (ushort)enumSamplingRate.RATE_6000_sps,
                 (ushort)enumLongPeriod.RATE_1_SEC, (ushort)ENUM_SYNC_TYPE.SYNC_TYPE_VOLTAGE };
             config = ToBytes(start_config);
 

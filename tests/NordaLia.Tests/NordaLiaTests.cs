@@ -117,6 +117,7 @@ namespace NordaLia.Tests
             app.Click("btnReadDeviceInfo");
             app.WaitFor(() => app.Text("lblMainFWVer") != "-");
             Assert.Equal(new[] { "6", "2", "3" }, new[] { "txtbxStartsPages", "txtbxLongPages", "cmbbxStarts" }.Select(app.Text));
+            Assert.Equal(enumSlipZeroTime.SPECIAL_3_SEC, Common.syncrite.config.ReturnSlipTime());   //the device's own slip time is kept
         }
 
         [Fact]
