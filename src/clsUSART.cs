@@ -7,7 +7,7 @@ namespace NordaLia
     public class clsUSART
     {
         private SerialPort port = new SerialPort();
-        private clsPacket rx_packet = new clsPacket();
+        private Thread rx_thread;
 
         public clsUSART()
         {
@@ -19,11 +19,13 @@ namespace NordaLia
             try
             {
                 port.Close();
+                if (rx_thread != null)
+                    rx_thread.Join(200);   //let the old rx thread leave its Read (100 ms timeout) before a new port can take its handle
                 port = new SerialPort(port_name, baud_rate);
                 port.ReadTimeout = 100;
                 port.Open();
 
-                Thread rx_thread = new Thread(RxThread);
+                rx_thread = new Thread(RxThread);
                 rx_thread.IsBackground = true;
                 rx_thread.Start(port);
                 return true;
@@ -40,6 +42,7 @@ namespace NordaLia
         {
             SerialPort rx_port = (SerialPort)open_port;
             byte[] buffer = new byte[clsPacket.USART_RX_DATA_BYTES];
+            clsPacket rx_packet = new clsPacket();
 
             while (rx_port.IsOpen)
             {

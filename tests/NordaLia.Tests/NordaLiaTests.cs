@@ -34,10 +34,14 @@ namespace NordaLia.Tests
             app.Connect("/dev/no-such-port");
             app.WaitFor(() => app.Log().Contains("ERROR"));
 
-            app.SetText("lblTotalHours", "-");
-            app.Connect(Environment.GetEnvironmentVariable("SYNCRITE_PORT"));
-            app.WaitFor(() => app.Log().Contains("Connected to " + Environment.GetEnvironmentVariable("SYNCRITE_PORT")));
-            app.WaitFor(() => app.Text("lblTotalHours") == "1200");
+            for (int i = 0; i < 2; i++)   //the second time while connected: no byte of the new link may go astray
+            {
+                app.SetText("lblTotalHours", "-");
+                app.Connect(Environment.GetEnvironmentVariable("SYNCRITE_PORT"));
+                app.WaitFor(() => app.Log().Contains("Connected to " + Environment.GetEnvironmentVariable("SYNCRITE_PORT")));
+                app.WaitFor(() => app.Text("lblTotalHours") == "1200");
+            }
+            Assert.Equal(0, app.MessageBoxCount("Checksum error"));
         }
 
         [Fact]
