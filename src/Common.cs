@@ -371,7 +371,7 @@ namespace NordaLia
 
             USB_USART.SendPacket(pkt);
         }
-        public static void RetryPacet(clsPacket pkt)
+        public static void RetryPacket(clsPacket pkt)
         {
             Program.this_form.timer.Start();
             USB_USART.SendPacket(pkt);

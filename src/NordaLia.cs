@@ -152,7 +152,7 @@ namespace NordaLia
             if (Common.attemptCounter < Common.MAX_ATTEMPTS)
             {
                 Common.attemptCounter++;
-                Common.RetryPacet(Common.last_packet);
+                Common.RetryPacket(Common.last_packet);
             }
             else
             {
