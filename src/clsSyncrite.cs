@@ -135,12 +135,12 @@ namespace NordaLia
             UInt16 first_page, last_starts_page, first_long_page, last_long_page, starts_num, max_current;
             enumSyncSpeed sync_speed = (enumSyncSpeed)0; // Constructor means nothing here, just to avoid warning
             enumSamplingRate samp_rate = (enumSamplingRate)0;
-            UInt16 sec_per_long2 = 0; // Constructor means nothing here, just to avoid warning
+            UInt16 sec_per_long = 0; // Constructor means nothing here, just to avoid warning
             ENUM_SYNC_TYPE sync_type = ENUM_SYNC_TYPE.SYNC_TYPE_VOLTAGE; // Constructor means nothing here, just to avoid warning
 
             try
             {
-                sec_per_long2 = 0;
+                sec_per_long = 0;
 
                 // These need to be parts of the page
                 first_page = 0;
@@ -179,9 +179,9 @@ namespace NordaLia
 
                 foreach (enumLongPeriod item in Enum.GetValues(typeof(enumLongPeriod)))
                 {
-                    if (item.ToString() == (string)Program.this_form.cmbbxLongPeriod.SelectedItem.ToString())
+                    if (item.ToString() == Program.this_form.cmbbxLongPeriod.SelectedItem.ToString())
                     {
-                        sec_per_long2 = (UInt16)item;
+                        sec_per_long = (UInt16)item;
                         break;
                     }
                 }
@@ -192,10 +192,10 @@ namespace NordaLia
                     last_starts_page, 
                     first_long_page, 
                     last_long_page, 
-                    (UInt16)starts_num, 
-                    (UInt16)max_current,
+                    starts_num, 
+                    max_current,
                     samp_rate, 
-                    sec_per_long2,
+                    sec_per_long,
                     sync_type);
 
                 clsPacket pak = new clsPacket(PC_CMD.PC_SET_CONFIG);
