@@ -109,7 +109,7 @@ namespace NordaLia
                         }
                     case PC_CMD.SYNC_SEND_CONFIG:
                         {
-                            syncrite.config.SetConfig((UInt16)(MAKE_16(pak.data[0], pak.data[1])),
+                            syncrite.config.SetConfig(MAKE_16(pak.data[0], pak.data[1]),
                             MAKE_16(pak.data[2], pak.data[3]),
                             MAKE_16(pak.data[4], pak.data[5]),
                             MAKE_16(pak.data[6], pak.data[7]),
@@ -165,7 +165,7 @@ namespace NordaLia
                     case PC_CMD.SYNC_SEND_FW_VER:
                         {
                             //need to convert the versions into two digit decimal ( 1.10, 1.25 etc)
-                            syncrite.mainFWVer = Convert.ToDouble(pak.data[0] + Convert.ToDouble(pak.data[1]) / 100);
+                            syncrite.mainFWVer = pak.data[0] + Convert.ToDouble(pak.data[1]) / 100;
                             Program.this_form.lblMainFWVer.Text = syncrite.mainFWVer.ToString("0.00");
 
                             break;
@@ -185,8 +185,8 @@ namespace NordaLia
 
                     case PC_CMD.SYNC_SEND_CONT_DATA:
                         {
-                            DoWorkEventArgs throw_away = new DoWorkEventArgs((object)(pak));
-                            Program.this_form.bgwTriggering_DoWork(0,throw_away);   //just send dummy values. don't check other than data pak message
+                            DoWorkEventArgs pak_args = new DoWorkEventArgs(pak);
+                            Program.this_form.bgwTriggering_DoWork(0,pak_args);   //just send dummy values. don't check other than data pak message
                             break;
                         }
 
@@ -301,7 +301,7 @@ namespace NordaLia
                     case PC_CMD.WL_SEND_FW_VER:
                         {
                             //need to convert the versions into two digit decimal ( 1.10, 1.25 etc)
-                            syncrite.wirelessFWVer = Convert.ToDouble(pak.data[0] + Convert.ToDouble(pak.data[1]) / 100);
+                            syncrite.wirelessFWVer = pak.data[0] + Convert.ToDouble(pak.data[1]) / 100;
                             Program.this_form.lblWirelessFWVer.Text = syncrite.wirelessFWVer.ToString("0.00");
 
                             break;
@@ -339,19 +339,17 @@ namespace NordaLia
 
         public static double CalcLongTime(int secs_per_long, int num_pages_per_long)
         {
-            return (double)secs_per_long * (double)num_pages_per_long * LONG_TIMEBASE * PTS_PER_AVG_PAGE;
+            return (double)secs_per_long * num_pages_per_long * LONG_TIMEBASE * PTS_PER_AVG_PAGE;
         }
 
         public static double CalcStartPeriod(enumSamplingRate rate)
         {
-            double s_p = (1.0 / 6000) * (Int32)rate;
-            return s_p;
+            return (1.0 / FULL_RATE) * (Int32)rate;
         }
 
         public static double CalcStartTime(enumSamplingRate rate, int num_pages)
         {
-            double startTime = (CalcStartPeriod(rate) * (double)num_pages) * (double)PTS_PER_PAGE;
-            return startTime;
+            return CalcStartPeriod(rate) * num_pages * PTS_PER_PAGE;
         }
 
         //Portable Communication Protocol Format
@@ -389,12 +387,12 @@ namespace NordaLia
         public static DateTime toDateTimeWithOffset(int t)
         {
             DateTime date;
-            int Y = System.Convert.ToByte((t >> 26) & 0b111111) + 2000;
-            int M = System.Convert.ToByte((t >> 22) & 0b1111);
-            int D = System.Convert.ToByte((t >> 17) & 0b11111);
-            int h = System.Convert.ToByte((t >> 12) & 0b11111);
-            int m = System.Convert.ToByte((t >> 6) & 0b111111);
-            int s = System.Convert.ToByte((t) & 0b111111);
+            int Y = ((t >> 26) & 0b111111) + 2000;
+            int M = (t >> 22) & 0b1111;
+            int D = (t >> 17) & 0b11111;
+            int h = (t >> 12) & 0b11111;
+            int m = (t >> 6) & 0b111111;
+            int s = t & 0b111111;
             if (M == 0)
             {
                 M = 12;
@@ -431,12 +429,12 @@ namespace NordaLia
         public static DateTime toDateTimeNoOffset(int t)
         {
             DateTime date;
-            int Y = System.Convert.ToByte((t >> 26) & 0b111111) + 2000;
-            int M = System.Convert.ToByte((t >> 22) & 0b1111);
-            int D = System.Convert.ToByte((t >> 17) & 0b11111);
-            int h = System.Convert.ToByte((t >> 12) & 0b11111);
-            int m = System.Convert.ToByte((t >> 6) & 0b111111);
-            int s = System.Convert.ToByte((t) & 0b111111);
+            int Y = ((t >> 26) & 0b111111) + 2000;
+            int M = (t >> 22) & 0b1111;
+            int D = (t >> 17) & 0b11111;
+            int h = (t >> 12) & 0b11111;
+            int m = (t >> 6) & 0b111111;
+            int s = t & 0b111111;
             if (M == 0)
             {
                 M = 12;
