@@ -116,15 +116,12 @@ namespace NordaLia
 
         public int GetNumDataPts()
         {
-            return (len / 4) - 1;
+            return (len / Common.BYTES_PER_SAMPLE) - 1;
         }
 
         public double GetPtPeriod()
         {
-            double rate = (byte)GetRate();
-            rate /=6000;
-
-            return rate;
+            return (byte)GetRate() / (double)Common.FULL_RATE;
         }
 
         public int GetChkSum()
@@ -156,7 +153,7 @@ namespace NordaLia
 
         public int GetPktTxLen()
         {
-            return (len + 6);
+            return (len + USART_TX_OVERHEAD_BYTES);
         }
 
         public enumSamplingRate GetRate()
@@ -166,47 +163,39 @@ namespace NordaLia
 
         public clsDataPoint GetDataPt(int index)
         {
-            clsDataPoint pt;
-
-            if (cmd == 40)
+            if ((PC_CMD)cmd == PC_CMD.SYNC_SEND_CONT_DATA)
             {
-                pt = new clsDataPoint(ref data, ((index * 4) + 6));
-                return pt;
+                return new clsDataPoint(ref data, ((index * Common.BYTES_PER_SAMPLE) + CONT_DATA_OVERHEAD));
             }
             else
             {
-                pt = new clsDataPoint(ref data, (index));
-                return pt;
+                return new clsDataPoint(ref data, index);
             }
         }
 
         public DateTime GetPDTime()
         {
             Int32 time = Common.MAKE_S32(data[PD_TIME_INDEX], data[PD_TIME_INDEX + 1], data[PD_TIME_INDEX + 2], data[PD_TIME_INDEX + 3]);
-            DateTime dt = Common.toDateTimeWithOffset(time);
-            return dt;
+            return Common.toDateTimeWithOffset(time);
         }
 
        public DateTime GetPUTime()
         {
             Int32 time = Common.MAKE_S32(data[PU_TIME_INDEX + 0], data[PU_TIME_INDEX + 1], data[PU_TIME_INDEX + 2], data[PU_TIME_INDEX + 3]);
-            DateTime dt = Common.toDateTimeWithOffset(time);
-            return dt;
+            return Common.toDateTimeWithOffset(time);
 
         }
 
        public DateTime GetStrTime()
        {
            Int32 time = Common.MAKE_S32(data[STR_TIME_INDEX + 0], data[STR_TIME_INDEX + 1], data[STR_TIME_INDEX + 2], data[STR_TIME_INDEX + 3]);
-           DateTime dt = Common.toDateTimeWithOffset(time);
-           return dt;
+           return Common.toDateTimeWithOffset(time);
 
        }
 
        public int GetIntTime()
        {
-           Int32 time = Common.MAKE_S32(data[STR_TIME_INDEX + 0], data[STR_TIME_INDEX + 1], data[STR_TIME_INDEX + 2], data[STR_TIME_INDEX + 3]);
-           return time;
+           return Common.MAKE_S32(data[STR_TIME_INDEX + 0], data[STR_TIME_INDEX + 1], data[STR_TIME_INDEX + 2], data[STR_TIME_INDEX + 3]);
 
        }
 
@@ -214,7 +203,7 @@ namespace NordaLia
         {
             try
             {
-                byte[] pak = new byte[len + 6];
+                byte[] pak = new byte[len + USART_TX_OVERHEAD_BYTES];
                 FillPakChksum();
                 pak[0] = sync;
                 pak[1] = cmd;
@@ -225,7 +214,7 @@ namespace NordaLia
 
                 for (int i = 0; i < len; i++)
                 {
-                    pak[i + 6] = data[i];
+                    pak[i + USART_TX_OVERHEAD_BYTES] = data[i];
                 }
 
                 return pak;
@@ -279,8 +268,8 @@ namespace NordaLia
                     if (len == 0)
                     {
                         state = USART_RX_STATE.USART_RX_IDLE;
-                        Common.SetRxPacketCallback dec = new Common.SetRxPacketCallback(Common.ProcessPacket);
-                        Program.this_form.Invoke(dec, new object[] { this });
+                        Common.SetRxPacketCallback callback = new Common.SetRxPacketCallback(Common.ProcessPacket);
+                        Program.this_form.Invoke(callback, new object[] { this });
                     }
                     else state = USART_RX_STATE.USART_RX_DATA;
                     break;
@@ -289,10 +278,10 @@ namespace NordaLia
                     if (++curr_pos == len)
                     {
                         state = USART_RX_STATE.USART_RX_IDLE;
-                        Common.SetRxPacketCallback dec = new Common.SetRxPacketCallback(Common.ProcessPacket);
+                        Common.SetRxPacketCallback callback = new Common.SetRxPacketCallback(Common.ProcessPacket);
                         try
                         {
-                             Program.this_form.Invoke(dec, new object[] { this });
+                             Program.this_form.Invoke(callback, new object[] { this });
                         }
                         catch (Exception err)
                         {
@@ -365,10 +354,10 @@ namespace NordaLia
         }
         public void MakeBlankStrPak(enumSamplingRate rate, byte seq_num)
         {
-            SetLen(STR_DATA_OVERHEAD + (768 / (byte)rate));
+            SetLen(STR_DATA_OVERHEAD + (Common.STR_MAX_BYTES / (byte)rate));
             data[STR_RATE_INDEX] = (byte)rate;
             data[STR_SEQ_INDEX] = seq_num;
-            for (int i = STR_SEQ_INDEX + 1; i < (768 + STR_DATA_OVERHEAD); i = i + 4)
+            for (int i = STR_SEQ_INDEX + 1; i < (Common.STR_MAX_BYTES + STR_DATA_OVERHEAD); i = i + 4)
             {
                 data[i] = 0;
                 data[i + 1] = 0;
