@@ -15,8 +15,8 @@ namespace NordaLia
         private UInt16 secs_per_long;
         private ENUM_SYNC_TYPE sync_type;
 
-        private const int SETTING_DEFAULT_MAX = 2147483647;
-        private const int SETTING_DEFAULT_MIN = -2147483648;
+        private const int SETTING_DEFAULT_MAX = int.MaxValue;
+        private const int SETTING_DEFAULT_MIN = int.MinValue;
 
         public clsConfig()
         {
@@ -54,7 +54,7 @@ namespace NordaLia
         }
         public double ReturnSecsPerStartSamp()
         {
-            return (int)starts_sampling_rate / 6000.0;
+            return (int)starts_sampling_rate / (double)Common.FULL_RATE;
         }
 
         public ENUM_SYNC_TYPE ReturnSyncType()
