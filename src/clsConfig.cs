@@ -86,6 +86,12 @@ namespace NordaLia
 
         }
 
+        //the sync speed word as SetConfig reads it: speed in bits 0-4, slip time in bits 5-7
+        public static UInt16 MakeSyncWord(enumSyncSpeed sync_speed, enumSlipZeroTime slip_time)
+        {
+            return (UInt16)((int)sync_speed | ((int)slip_time << 5));
+        }
+
         public void SetSampRate(enumSamplingRate samp_rate)
         {
             starts_sampling_rate = samp_rate;
@@ -94,8 +100,8 @@ namespace NordaLia
         public byte[] GetU8Data()
         {
             byte[] cfg = new byte[(int)CFG_PKT_BYTES.CFG_PKT_BYTES_LAST];
-            cfg[(int)CFG_PKT_BYTES.CFG_SYNC_SPEED_MSB] = Common.GET_MSB_16((ushort)((int)sync_speed | ((int)slip_time << 5)));
-            cfg[(int)CFG_PKT_BYTES.CFG_SYNC_SPEED_LSB] = Common.GET_LSB_16((ushort)((int)sync_speed | ((int)slip_time << 5)));
+            cfg[(int)CFG_PKT_BYTES.CFG_SYNC_SPEED_MSB] = Common.GET_MSB_16(MakeSyncWord(sync_speed, slip_time));
+            cfg[(int)CFG_PKT_BYTES.CFG_SYNC_SPEED_LSB] = Common.GET_LSB_16(MakeSyncWord(sync_speed, slip_time));
 
             cfg[(int)CFG_PKT_BYTES.CFG_START_FIRST_PAGE_MSB] = Common.GET_MSB_16((ushort)Common.syncrite.flash.starts_first_page);
             cfg[(int)CFG_PKT_BYTES.CFG_START_FIRST_PAGE_LSB] = Common.GET_LSB_16((ushort)Common.syncrite.flash.starts_first_page);

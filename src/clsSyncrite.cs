@@ -187,7 +187,7 @@ namespace NordaLia
                 }
                 clsConfig config = new clsConfig();
                 config.SetConfig(
-                    (UInt16)((int)sync_speed | ((int)this.config.ReturnSlipTime() << 5)), 
+                    clsConfig.MakeSyncWord(sync_speed, this.config.ReturnSlipTime()), 
                     first_page, 
                     last_starts_page, 
                     first_long_page, 
